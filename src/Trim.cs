@@ -1,0 +1,37 @@
+using Oracle.Determinations.Engine;
+using System;
+namespace OPA_CustomFunctions
+{
+    /// <summary>
+    /// Trims surrounding whitespace; a missing or uncertain value becomes an empty string.
+    /// </summary>
+    public class Trim : CustomFunction
+    {
+        /// <summary>
+        /// False so unknown or uncertain values still reach Evaluate.
+        /// </summary>
+        public override bool RequireKnownParameters()
+        {
+            return false;
+        }
+
+        public override object Evaluate(EntityInstance instance, object[] parameters)
+        {
+            if (parameters == null || parameters.Length != 1)
+            {
+                return "";
+            }
+            var source = parameters[0];
+            if (source == null || (source == (object)Uncertain.INSTANCE))
+            {
+                return "";
+            }
+            else
+            {
+                return source.ToString().Trim();
+            }
+        }
+
+
+    }
+}

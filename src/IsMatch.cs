@@ -29,8 +29,8 @@ namespace OPA_CustomFunctions
                 return Oracle.Determinations.Masquerade.Lang.Boolean.FALSE;
             }
             source = parameters[0];
-            pattern = parameters[1].ToString();
-            if (source == null || (source == (object)Uncertain.INSTANCE))
+            pattern = parameters[1]?.ToString();
+            if (source == null || pattern == null || (source == (object)Uncertain.INSTANCE))
             {
                 functionReturn = Oracle.Determinations.Masquerade.Lang.Boolean.FALSE;
             }

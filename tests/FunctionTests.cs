@@ -68,6 +68,7 @@ public class FunctionTests
         CustomFunction[] functions = { new IsMatch(), new IsReturned(), new IsNotReturned(), new ToLower(), new ToUpper(), new Trim() };
         Assert.All(functions, function => Assert.False(function.RequireKnownParameters()));
         Assert.Same(Boolean.FALSE, Evaluate(new IsMatch(), value, ".*"));
+        Assert.Same(Boolean.FALSE, Evaluate(new IsMatch(), "abc", value));
         Assert.Same(Boolean.FALSE, Evaluate(new IsReturned(), value));
         Assert.Same(Boolean.TRUE, Evaluate(new IsNotReturned(), value));
         Assert.Equal("", Evaluate(new ToLower(), value));

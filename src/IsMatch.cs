@@ -30,13 +30,13 @@ namespace OPA_CustomFunctions
             }
             source = parameters[0];
             pattern = parameters[1]?.ToString();
-            if (source == null || pattern == null || (source == (object)Uncertain.INSTANCE))
+            if (source == null || pattern == null || (source == Uncertain.INSTANCE))
             {
                 functionReturn = Oracle.Determinations.Masquerade.Lang.Boolean.FALSE;
             }
             else
             {
-                Pattern p = Pattern.Compile(pattern.ToString());
+                Pattern p = Pattern.Compile(pattern);
                 Matcher m = p.Matcher(source.ToString());
                 // Matches tests the whole text against the pattern, not just a part of it.
                 functionReturn = m.Matches() ? Oracle.Determinations.Masquerade.Lang.Boolean.TRUE : Oracle.Determinations.Masquerade.Lang.Boolean.FALSE;

@@ -19,7 +19,7 @@ namespace OPA_CustomFunctions
             Oracle.Determinations.Masquerade.Lang.Boolean isReturnedValue = isReturned.Evaluate(instance, parameters) as Oracle.Determinations.Masquerade.Lang.Boolean;
             // Reference comparison with the shared TRUE instance that IsReturned returns; any
             // other result gives TRUE.
-            return (object)isReturnedValue == (object)Oracle.Determinations.Masquerade.Lang.Boolean.TRUE ? Oracle.Determinations.Masquerade.Lang.Boolean.FALSE : Oracle.Determinations.Masquerade.Lang.Boolean.TRUE;
+            return isReturnedValue == Oracle.Determinations.Masquerade.Lang.Boolean.TRUE ? Oracle.Determinations.Masquerade.Lang.Boolean.FALSE : Oracle.Determinations.Masquerade.Lang.Boolean.TRUE;
         }
 
 

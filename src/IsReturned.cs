@@ -24,7 +24,7 @@ namespace OPA_CustomFunctions
                 return Oracle.Determinations.Masquerade.Lang.Boolean.FALSE;
             }
             var source = parameters[0];
-            if (source == null || (source == (object)Uncertain.INSTANCE))
+            if (source == null || (source == Uncertain.INSTANCE))
             {
                 functionReturn = Oracle.Determinations.Masquerade.Lang.Boolean.FALSE;
             }

@@ -23,7 +23,7 @@ namespace OPA_CustomFunctions
                 return "";
             }
             var source = parameters[0];
-            if (source == null || (source == (object)Uncertain.INSTANCE))
+            if (source == null || (source == Uncertain.INSTANCE))
             {
                 return "";
             }
